@@ -1,0 +1,82 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input.Touch;
+using Monster_Run;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MonsterRun.Tests
+{
+    /// <summary>
+    /// Runs Game1 as Activity1 creates it, one frame at a time, with taps on its touch screen and
+    /// what it writes to the console kept.
+    /// </summary>
+    sealed class Phone : IDisposable
+    {
+        public readonly Game1 Game;
+        public readonly StringWriter Console = new StringWriter();
+
+        static Phone()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateTempSubdirectory().FullName);
+        }
+
+        public Phone(string input = "")
+        {
+            System.Console.SetOut(Console);
+            System.Console.SetIn(new StringReader(input));
+            var activity = new Activity1();
+            AndroidGame.Activity = activity;
+            Game = new Game1();
+            activity.SetContentView(Game);
+            Game.RunOneFrame();
+        }
+
+        public void Frames(int count)
+        {
+            for (int i = 0; i < count; i++)
+                Game.RunOneFrame();
+        }
+
+        /// <summary>Runs frames until the condition holds, at most a minute of play.</summary>
+        public void FramesUntil(Func<bool> condition)
+        {
+            for (int i = 0; i < 3600 && !condition(); i++)
+                Game.RunOneFrame();
+            Assert.True(condition());
+        }
+
+        /// <summary>A tap at a point given in percent of the 720x1280 screen.</summary>
+        public void Tap(float x, float y)
+        {
+            var position = new Vector2(720 * x / 100, 1280 * y / 100);
+            TouchScreen.Touch(TouchLocationState.Pressed, position);
+            Game.RunOneFrame();
+            TouchScreen.Touch(TouchLocationState.Released, position);
+            Game.RunOneFrame();
+        }
+
+        public T Get<T>(string field)
+        {
+            return (T)Field(field).GetValue(Game);
+        }
+
+        public void Set(string field, object value)
+        {
+            Field(field).SetValue(Game, value);
+        }
+
+        static FieldInfo Field(string name)
+        {
+            return typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+        }
+
+        public void Dispose()
+        {
+            Game.Dispose();
+        }
+    }
+}
