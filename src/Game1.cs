@@ -322,7 +322,8 @@ namespace Monster_Run
                 showwordsno = 1;
                 showwords = 1;
                 lastbridge = ltbridge;
-                iscore = iscore + lastbridgeno;
+                iscore = iscore + lastbridgeno;score = iscore.ToString();
+                ifloor = ifloor + 1;floor = ifloor.ToString();
                
                 
                
@@ -776,7 +777,7 @@ namespace Monster_Run
                 if (xbridgefilter2 == 1)
                 {
                     mlandmonster2 = 1;
-                    if (xbridge2 == -40f)
+                    if (xbridge2 <= -40f)
                     {
                         xbridgefilter2 = 2;
                     }
@@ -788,7 +789,7 @@ namespace Monster_Run
                 else if (xbridgefilter2 == 2)
                 {
                     mlandmonster2 = 1;
-                    if (xbridge2 == 40f)
+                    if (xbridge2 >= 40f)
                     {
                         xbridgefilter2 = 1;
                     }
@@ -801,7 +802,7 @@ namespace Monster_Run
                 if (xbridgefilter3 == 1)
                 {
                     mlandmonster3 = 1;
-                    if (xbridge3 == -40f)
+                    if (xbridge3 <= -40f)
                     {
                         xbridgefilter3 = 2;
                     }
@@ -813,7 +814,7 @@ namespace Monster_Run
                 else if (xbridgefilter3 == 2)
                 {
                     mlandmonster3 = 1;
-                    if (xbridge3 == 40f)
+                    if (xbridge3 >= 40f)
                     {
                         xbridgefilter3 = 1;
                     }
@@ -826,7 +827,7 @@ namespace Monster_Run
                 if (xbridgefilter4 == 1)
                 {
                     mlandmonster4 = 1;
-                    if (xbridge4 == -40f)
+                    if (xbridge4 <= -40f)
                     {
                         xbridgefilter4 = 2;
                     }
@@ -838,7 +839,7 @@ namespace Monster_Run
                 else if (xbridgefilter4 == 2)
                 {
                     mlandmonster4 = 1;
-                    if (xbridge4 == 40f)
+                    if (xbridge4 >= 40f)
                     {
                         xbridgefilter4 = 1;
                     }
@@ -851,7 +852,7 @@ namespace Monster_Run
                 if (xbridgefilter5 == 1)
                 {
                     mlandmonster5 = 1;
-                    if (xbridge5 == -40f)
+                    if (xbridge5 <= -40f)
                     {
                         xbridgefilter5 = 2;
                     }
@@ -863,7 +864,7 @@ namespace Monster_Run
                 else if (xbridgefilter5 == 2)
                 {
                     mlandmonster5 = 1;
-                    if (xbridge5 == 40f)
+                    if (xbridge5 >= 40f)
                     {
                         xbridgefilter5 = 1;
                     }
@@ -876,7 +877,7 @@ namespace Monster_Run
                 if (xbridgefilter6 == 1)
                 {
                     mlandmonster6 = 1;
-                    if (xbridge6 == -40f)
+                    if (xbridge6 <= -40f)
                     {
                         xbridgefilter6 = 2;
                     }
@@ -888,7 +889,7 @@ namespace Monster_Run
                 else if (xbridgefilter6 == 2)
                 {
                     mlandmonster6 = 1;
-                    if (xbridge6 == 40f)
+                    if (xbridge6 >= 40f)
                     {
                         xbridgefilter6 = 1;
                     }
@@ -901,7 +902,7 @@ namespace Monster_Run
                 if (xbridgefilter7 == 1)
                 {
                     mlandmonster7 = 1;
-                    if (xbridge7 == -40f)
+                    if (xbridge7 <= -40f)
                     {
                         xbridgefilter7 = 2;
                     }
@@ -913,7 +914,7 @@ namespace Monster_Run
                 else if (xbridgefilter7 == 2)
                 {
                     mlandmonster7 = 1;
-                    if (xbridge7 == 40f)
+                    if (xbridge7 >= 40f)
                     {
                         xbridgefilter7 = 1;
                     }
