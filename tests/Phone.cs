@@ -12,9 +12,10 @@ namespace MonsterRun.Tests
 {
     /// <summary>
     /// Runs Game1 as Activity1 creates it, one frame at a time, with taps on its touch screen and
-    /// what it writes to the console kept.
+    /// what it writes to the console kept. Its game is left undisposed, as disposing one shuts
+    /// MonoGame's sound down for every later game of the process.
     /// </summary>
-    sealed class Phone : IDisposable
+    sealed class Phone
     {
         public readonly Game1 Game;
         public readonly StringWriter Console = new StringWriter();
@@ -25,9 +26,12 @@ namespace MonsterRun.Tests
         }
 
         public Phone(string input = "")
+            : this(new StringReader(input)) { }
+
+        public Phone(TextReader input)
         {
             System.Console.SetOut(Console);
-            System.Console.SetIn(new StringReader(input));
+            System.Console.SetIn(input);
             var activity = new Activity1();
             AndroidGame.Activity = activity;
             Game = new Game1();
@@ -41,10 +45,10 @@ namespace MonsterRun.Tests
                 Game.RunOneFrame();
         }
 
-        /// <summary>Runs frames until the condition holds, at most a minute of play.</summary>
+        /// <summary>Runs frames until the condition holds, at most 20 seconds of play.</summary>
         public void FramesUntil(Func<bool> condition)
         {
-            for (int i = 0; i < 3600 && !condition(); i++)
+            for (int i = 0; i < 1200 && !condition(); i++)
                 Game.RunOneFrame();
             Assert.True(condition());
         }
@@ -72,11 +76,6 @@ namespace MonsterRun.Tests
         static FieldInfo Field(string name)
         {
             return typeof(Game1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-        }
-
-        public void Dispose()
-        {
-            Game.Dispose();
         }
     }
 }

@@ -10,7 +10,7 @@ namespace MonsterRun.Tests
         [Fact]
         public void TheMenuOpensAndHowToPlayShowsTheRules()
         {
-            using var phone = new Phone("Close\n");
+            var phone = new Phone("Close\n");
             Assert.Equal(1, phone.Get<int>("openpg"));
             Assert.Contains("[ad] banner shown", phone.Console.ToString());
 
