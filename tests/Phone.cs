@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using Microsoft.Xna.Framework;
@@ -12,11 +13,12 @@ namespace MonsterRun.Tests
 {
     /// <summary>
     /// Runs Game1 as Activity1 creates it, one frame at a time, with taps on its touch screen and
-    /// what it writes to the console kept. Its game is left undisposed, as disposing one shuts
-    /// MonoGame's sound down for every later game of the process.
+    /// what it writes to the console kept. Its game is neither disposed, as that shuts MonoGame's
+    /// sound down for every later game of the process, nor let go, as finalizing it crashes.
     /// </summary>
     sealed class Phone
     {
+        static readonly List<Phone> phones = new List<Phone>();
         public readonly Game1 Game;
         public readonly StringWriter Console = new StringWriter();
 
@@ -36,7 +38,10 @@ namespace MonsterRun.Tests
             AndroidGame.Activity = activity;
             Game = new Game1();
             activity.SetContentView(Game);
+            // One update a frame, however slow the machine: a stop lands where the test taps.
+            Game.IsFixedTimeStep = false;
             Game.RunOneFrame();
+            phones.Add(this);
         }
 
         public void Frames(int count)
@@ -61,6 +66,28 @@ namespace MonsterRun.Tests
             Game.RunOneFrame();
             TouchScreen.Touch(TouchLocationState.Released, position);
             Game.RunOneFrame();
+        }
+
+        /// <summary>Taps the menu's start button.</summary>
+        public void StartRun()
+        {
+            Tap(50, 66);
+            Assert.Equal(2, Get<int>("openpg"));
+        }
+
+        /// <summary>Taps once the sliding bridge is where it should be; the tap's first frame moves it on by one step.</summary>
+        public void StopBridge(int bridge, Func<float, bool> at)
+        {
+            FramesUntil(() => at(Get<float>("xbridge" + bridge)));
+            Tap(50, 50);
+        }
+
+        /// <summary>Stops bridge 2 in range, then bridge 3 out of range, and waits for the game-over screen.</summary>
+        public void OneGoodStopThenGameOver()
+        {
+            StopBridge(2, x => x <= 4);
+            StopBridge(3, x => x >= 20);
+            FramesUntil(() => Get<int>("show_gameover") == 1);
         }
 
         public T Get<T>(string field)

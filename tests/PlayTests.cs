@@ -10,24 +10,8 @@ namespace MonsterRun.Tests
         static Phone Play(TextReader input = null)
         {
             var phone = new Phone(input ?? new StringReader(""));
-            phone.Tap(50, 66);
-            Assert.Equal(2, phone.Get<int>("openpg"));
+            phone.StartRun();
             return phone;
-        }
-
-        /// <summary>Taps once the sliding bridge is at x, which the tap's first frame moves it past by one.</summary>
-        static void StopBridge(Phone phone, int bridge, Func<float, bool> at)
-        {
-            phone.FramesUntil(() => at(phone.Get<float>("xbridge" + bridge)));
-            phone.Tap(50, 50);
-        }
-
-        /// <summary>Stops bridge 2 in range, then bridge 3 out of range, and waits for the game-over screen.</summary>
-        static void OneGoodStopThenGameOver(Phone phone)
-        {
-            StopBridge(phone, 2, x => x <= 4);
-            StopBridge(phone, 3, x => x >= 20);
-            phone.FramesUntil(() => phone.Get<int>("show_gameover") == 1);
         }
 
         [Fact]
@@ -35,7 +19,7 @@ namespace MonsterRun.Tests
         {
             var phone = Play();
 
-            StopBridge(phone, 2, x => x <= 4);
+            phone.StopBridge(2, x => x <= 4);
 
             Assert.Equal(3f, phone.Get<float>("xbridge2"));
             Assert.Equal("1", phone.Get<string>("score"));
@@ -50,7 +34,7 @@ namespace MonsterRun.Tests
         {
             var phone = Play(new StringReader("\n"));
 
-            StopBridge(phone, 2, x => x <= -10);
+            phone.StopBridge(2, x => x <= -10);
             phone.FramesUntil(() => phone.Get<int>("openpg") == 3);
 
             Assert.Equal(-0.3f, phone.Get<float>("monsterturn"));
@@ -79,7 +63,7 @@ namespace MonsterRun.Tests
             var ad = new WatchedToTheEnd();
             var phone = Play(ad);
             ad.Phone = phone;
-            OneGoodStopThenGameOver(phone);
+            phone.OneGoodStopThenGameOver();
             var speed = phone.Get<float>("zmove1");
 
             phone.Tap(47, 69);
@@ -96,7 +80,7 @@ namespace MonsterRun.Tests
         public void AVideoAdClosedEarlyDoesNotLetTheRunContinue()
         {
             var phone = Play(new StringReader("\n"));
-            OneGoodStopThenGameOver(phone);
+            phone.OneGoodStopThenGameOver();
 
             phone.Tap(47, 69);
             phone.Tap(47, 69);
@@ -111,7 +95,7 @@ namespace MonsterRun.Tests
         {
             var phone = Play();
 
-            StopBridge(phone, 2, x => x == 1);
+            phone.StopBridge(2, x => x == 1);
 
             Assert.Equal(0f, phone.Get<float>("xbridge2"));
             Assert.Equal(1, phone.Get<int>("showwords"));
