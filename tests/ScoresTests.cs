@@ -46,13 +46,20 @@ namespace MonsterRun.Tests
             this.server = server;
         }
 
+        /// <summary>A phone on the game-over screen after a run that scored 1, its requests going through the proxy.</summary>
+        static Phone GameOver(IWebProxy proxy, string input)
+        {
+            WebRequest.DefaultWebProxy = proxy;
+            var phone = new Phone(input);
+            phone.StartRun();
+            phone.OneGoodStopThenGameOver();
+            return phone;
+        }
+
         [Fact]
         public void ASavedScoreComesBackInTheHighScores()
         {
-            WebRequest.DefaultWebProxy = server.Proxy;
-            var phone = new Phone("ann\nSave\n");
-            phone.StartRun();
-            phone.OneGoodStopThenGameOver();
+            var phone = GameOver(server.Proxy, "ann\nSave\n");
 
             phone.Tap(47, 85);
             Assert.Equal(1, phone.Get<int>("openpg"));
@@ -71,10 +78,7 @@ namespace MonsterRun.Tests
         [Fact]
         public void ANameMustHaveOneToEightCharactersAndCancelReturnsToTheMenu()
         {
-            WebRequest.DefaultWebProxy = server.Proxy;
-            var phone = new Phone("\nSave\nabcdefghi\nSave\nbob\nCancel\n");
-            phone.StartRun();
-            phone.OneGoodStopThenGameOver();
+            var phone = GameOver(server.Proxy, "\nSave\nabcdefghi\nSave\nbob\nCancel\n");
 
             phone.Tap(47, 85);
             phone.Tap(47, 85);
@@ -89,10 +93,7 @@ namespace MonsterRun.Tests
         [Fact]
         public void WithoutTheServerSavingAndHighScoresSayThereIsNoConnection()
         {
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ScoreServer.FreePort());
-            var phone = new Phone("ann\nSave\n\nCancel\n");
-            phone.StartRun();
-            phone.OneGoodStopThenGameOver();
+            var phone = GameOver(new WebProxy("http://127.0.0.1:" + ScoreServer.FreePort()), "ann\nSave\n\nCancel\n");
 
             phone.Tap(47, 85);
             Assert.Equal(3, phone.Get<int>("openpg"));
