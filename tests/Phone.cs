@@ -50,7 +50,7 @@ namespace MonsterRun.Tests
                 Game.RunOneFrame();
         }
 
-        /// <summary>Runs frames until the condition holds, at most 20 seconds of play.</summary>
+        /// <summary>Runs frames until the condition holds, at most 1200 (20 seconds of play at 60 frames a second).</summary>
         public void FramesUntil(Func<bool> condition)
         {
             for (int i = 0; i < 1200 && !condition(); i++)
