@@ -1193,13 +1193,13 @@ namespace Monster_Run
                 request.Credentials = CredentialCache.DefaultCredentials;
 
                 // Get the response.
-                WebResponse response = request.GetResponse();
+                using WebResponse response = request.GetResponse();
 
                 // Get the stream containing content returned by the server.
                 Stream dataStream = response.GetResponseStream();
 
                 // Open the stream using a StreamReader for easy access.
-                StreamReader reader = new StreamReader(dataStream);
+                using StreamReader reader = new StreamReader(dataStream);
 
                 // Read the content.
                 string responseFromServer = reader.ReadToEnd();
@@ -1373,7 +1373,7 @@ namespace Monster_Run
                     DrawModel(run3, 2);
                     if (runtime == 5)
                     {
-                        running = 5;
+                        running = 4;
                         runtime = 1;
                     }
                     else
@@ -1754,7 +1754,7 @@ namespace Monster_Run
                 request.Credentials = CredentialCache.DefaultCredentials;
 
                 // Get the response.
-                WebResponse response = request.GetResponse();
+                using WebResponse response = request.GetResponse();
 
                 // Display the status.
                 Console.WriteLine(((HttpWebResponse)response).StatusDescription);
@@ -1763,7 +1763,7 @@ namespace Monster_Run
                 Stream dataStream = response.GetResponseStream();
 
                 // Open the stream using a StreamReader for easy access.
-                StreamReader reader = new StreamReader(dataStream);
+                using StreamReader reader = new StreamReader(dataStream);
 
                 strt("0", "0", 1.5f, 1f);
                 openpg = 1;
