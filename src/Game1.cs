@@ -210,7 +210,6 @@ namespace Monster_Run
             gads_r();
             gads_t();
             act.CreateBannerAd();
-            Android.Content.Context a = Android.App.Application.Context;
             
 
         }
@@ -252,7 +251,7 @@ namespace Monster_Run
                 Interstitial.LoadAd(builder.Build());
                 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -278,7 +277,7 @@ namespace Monster_Run
 
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
 
             }
@@ -1160,7 +1159,6 @@ namespace Monster_Run
         {
             spriteBatch.Begin();
 
-            Vector2 size = Font1.MeasureString(tlabels);
            
             spriteBatch.DrawString(Font1, tlabels,
                new Vector2(fontpos.X * w_scr, fontpos.Y * h_scr ),
@@ -1247,7 +1245,7 @@ namespace Monster_Run
                 message_score1 = message_score1 + score1[20].InnerXml;
                 openpg = 4;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Toast.MakeText(Android.App.Application.Context, "There is no Internet Connection!", ToastLength.Long).Show();
             }
@@ -1768,7 +1766,7 @@ namespace Monster_Run
                 strt("0", "0", 1.5f, 1f);
                 openpg = 1;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 Toast.MakeText(Android.App.Application.Context, "There is no Internet Connection!", ToastLength.Long).Show();
             }
