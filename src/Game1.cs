@@ -69,7 +69,7 @@ namespace Monster_Run
         int tapstop = 1;
         int showwordsno = 1;
 
-        int bridgeno1 = 1, bridgeno2 = 1, bridgeno3 = 1, bridgeno4 = 1, bridgeno5 = 1, bridgeno6 = 1, bridgeno7 = 1;
+        int litbridge1 = 1, litbridge2 = 1, litbridge3 = 1, litbridge4 = 1, litbridge5 = 1, litbridge6 = 1, litbridge7 = 1;
         Vector3 bcolor = new Vector3(0f, 0.3f, 0f);
         int bridgecolorno = 1;
 
@@ -96,8 +96,8 @@ namespace Monster_Run
             mlandmonster2 = 0; mlandmonster3 = 0; mlandmonster4 = 0; mlandmonster5 = 0; mlandmonster6 = 0; mlandmonster7 = 0;
             showwords = 0; showwordsno = 1;
 
-            bridgeno1 = 1; bridgeno2 = 1; bridgeno3 = 1; bridgeno4 = 1; bridgeno5 = 1; 
-            bridgeno6 = 1; bridgeno7 = 1;
+            litbridge1 = 1; litbridge2 = 1; litbridge3 = 1; litbridge4 = 1; litbridge5 = 1; 
+            litbridge6 = 1; litbridge7 = 1;
             bridgecolorno = 1;
 
 
@@ -123,8 +123,8 @@ namespace Monster_Run
             zbridge5 = 300f; zbridge6 = 300f; zbridge7 = 300f;
             xbridge2 = 40f; xbridge3 = -40f; xbridge4 = 40f; xbridge5 = -40f;
             xbridge6 = 40f; xbridge7 = 40f;
-            xbridgefilter2 = 0; xbridgefilter3 = 0; xbridgefilter4 = 0; 
-            xbridgefilter5 = 0; xbridgefilter6 = 0; xbridgefilter7 = 0;
+            xbridgeslide2 = 0; xbridgeslide3 = 0; xbridgeslide4 = 0; 
+            xbridgeslide5 = 0; xbridgeslide6 = 0; xbridgeslide7 = 0;
             bridgenumber = 2;
         }
         int w_rec3_result,h_rec3_result,hi_rec3_result, w_rec4_cont,h_rec4_cont,wi_rec4_cont, hi_rec4_cont,h_rec5_strt,
@@ -292,31 +292,31 @@ namespace Monster_Run
                 lastbridgeno = lastbridgeno + 1;
                 if(_bridgeno==1)
                 {
-                    bridgeno1 = 1;
+                    litbridge1 = 1;
                 }
                 else if(_bridgeno == 2)
                 {
-                    bridgeno2= 1;
+                    litbridge2= 1;
                 }
                 else if (_bridgeno == 3)
                 {
-                    bridgeno3 = 1;
+                    litbridge3 = 1;
                 }
                 else if (_bridgeno == 4)
                 {
-                    bridgeno4 = 1;
+                    litbridge4 = 1;
                 }
                 else if (_bridgeno == 5)
                 {
-                    bridgeno5 = 1;
+                    litbridge5 = 1;
                 }
                 else if (_bridgeno == 6)
                 {
-                    bridgeno6 = 1;
+                    litbridge6 = 1;
                 }
                 else if (_bridgeno == 7)
                 {
-                    bridgeno7 = 1;
+                    litbridge7 = 1;
                 }
                 showwordsno = 1;
                 showwords = 1;
@@ -331,8 +331,8 @@ namespace Monster_Run
             {
                 
                 showwords = 0; 
-                bridgeno1 = 0; bridgeno2 = 0; bridgeno3 = 0; bridgeno4 = 0; 
-                bridgeno5 = 0; bridgeno6 = 0; bridgeno7 = 0;
+                litbridge1 = 0; litbridge2 = 0; litbridge3 = 0; litbridge4 = 0; 
+                litbridge5 = 0; litbridge6 = 0; litbridge7 = 0;
                 lastbridge = ltbridge;iscore = iscore + 1;score = iscore.ToString();
                 ifloor = ifloor + 1;floor = ifloor.ToString();lastbridgeno = 1;
             }
@@ -393,7 +393,7 @@ namespace Monster_Run
         int show_gameover;
         int ymonster;
         float monsterturn;
-        int xbridgefilter2, xbridgefilter3, xbridgefilter4, xbridgefilter5, xbridgefilter6, xbridgefilter7;
+        int xbridgeslide2, xbridgeslide3, xbridgeslide4, xbridgeslide5, xbridgeslide6, xbridgeslide7;
         float zmove1;
         InterstitialAd Rewardads, Interstitial;
         private void glevel()
@@ -570,7 +570,7 @@ namespace Monster_Run
                 {
                     if (zbridge1 > 135f)
                     {
-                        xbridgefilter2 = 1;
+                        xbridgeslide2 = 1;
                         int_stbridge = 1;
                     }
                 }
@@ -587,10 +587,10 @@ namespace Monster_Run
                             if (bridgenumber == 2)
                             {
                                 sstone.Play();
-                                xbridgefilter2 = 0;
+                                xbridgeslide2 = 0;
                                 zbridge3 = zbridge2 - 60f;
                                 xbridge3 = -40f;
-                                xbridgefilter3 = 1;
+                                xbridgeslide3 = 1;
                                 bridgenumber = 3;
                                 if (xbridge2 < -6.9 || xbridge2 > 7.3)
                                 {
@@ -617,10 +617,10 @@ namespace Monster_Run
                             else if (bridgenumber == 3)
                             {
                                 sstone.Play();
-                                xbridgefilter3 = 0;
+                                xbridgeslide3 = 0;
                                 zbridge4 = zbridge3 - 60f;
                                 xbridge4 = 40f;
-                                xbridgefilter4 = 1;
+                                xbridgeslide4 = 1;
                                 bridgenumber = 4;
 
                                 if (xbridge3 < -6.9 || xbridge3 > 7.3)
@@ -645,10 +645,10 @@ namespace Monster_Run
                             else if (bridgenumber == 4)
                             {
                                 sstone.Play();
-                                xbridgefilter4 = 0;
+                                xbridgeslide4 = 0;
                                 zbridge5 = zbridge4 - 60f;
                                 xbridge5 = -40f;
-                                xbridgefilter5 = 1;
+                                xbridgeslide5 = 1;
                                 bridgenumber = 5;
 
                                 if (xbridge4 < -6.9 || xbridge4 > 7.3)
@@ -673,10 +673,10 @@ namespace Monster_Run
                             else if (bridgenumber == 5)
                             {
                                 sstone.Play();
-                                xbridgefilter5 = 0;
+                                xbridgeslide5 = 0;
                                 zbridge6 = zbridge5 - 60f;
                                 xbridge6 = 40f;
-                                xbridgefilter6 = 1;
+                                xbridgeslide6 = 1;
                                 bridgenumber = 6;
 
                                 if (xbridge5 < -6.9 || xbridge5 > 7.3)
@@ -701,10 +701,10 @@ namespace Monster_Run
                             else if (bridgenumber == 6)
                             {
                                 sstone.Play();
-                                xbridgefilter6 = 0;
+                                xbridgeslide6 = 0;
                                 zbridge7 = zbridge6 - 60f;
                                 xbridge7 = 40f;
-                                xbridgefilter7 = 1;
+                                xbridgeslide7 = 1;
                                 bridgenumber = 7;
 
                                 if (xbridge6 < -6.9 || xbridge6 > 7.3)
@@ -730,10 +730,10 @@ namespace Monster_Run
                             {
                                 sstone.Play();
                                 glevel();
-                                xbridgefilter7 = 0;
+                                xbridgeslide7 = 0;
                                 zbridge2 = zbridge7 - 60f;
                                 xbridge2 = -40f;
-                                xbridgefilter2 = 1;
+                                xbridgeslide2 = 1;
                                 bridgenumber = 2;
 
                                 if (xbridge7 < -6.9 || xbridge7 > 7.3)
@@ -773,24 +773,24 @@ namespace Monster_Run
                 if (zrings1 > 830f) { zrings1 = -430f; }
                 if (zrings2 > 830f) { zrings2 = -430f; }
 
-                if (xbridgefilter2 == 1)
+                if (xbridgeslide2 == 1)
                 {
                     mlandmonster2 = 1;
                     if (xbridge2 <= -40f)
                     {
-                        xbridgefilter2 = 2;
+                        xbridgeslide2 = 2;
                     }
                     else
                     {
                         xbridge2 = xbridge2 - xmove;
                     }
                 }
-                else if (xbridgefilter2 == 2)
+                else if (xbridgeslide2 == 2)
                 {
                     mlandmonster2 = 1;
                     if (xbridge2 >= 40f)
                     {
-                        xbridgefilter2 = 1;
+                        xbridgeslide2 = 1;
                     }
                     else
                     {
@@ -798,24 +798,24 @@ namespace Monster_Run
                     }
                 }
 
-                if (xbridgefilter3 == 1)
+                if (xbridgeslide3 == 1)
                 {
                     mlandmonster3 = 1;
                     if (xbridge3 <= -40f)
                     {
-                        xbridgefilter3 = 2;
+                        xbridgeslide3 = 2;
                     }
                     else
                     {
                         xbridge3 = xbridge3 - xmove;
                     }
                 }
-                else if (xbridgefilter3 == 2)
+                else if (xbridgeslide3 == 2)
                 {
                     mlandmonster3 = 1;
                     if (xbridge3 >= 40f)
                     {
-                        xbridgefilter3 = 1;
+                        xbridgeslide3 = 1;
                     }
                     else
                     {
@@ -823,24 +823,24 @@ namespace Monster_Run
                     }
                 }
 
-                if (xbridgefilter4 == 1)
+                if (xbridgeslide4 == 1)
                 {
                     mlandmonster4 = 1;
                     if (xbridge4 <= -40f)
                     {
-                        xbridgefilter4 = 2;
+                        xbridgeslide4 = 2;
                     }
                     else
                     {
                         xbridge4 = xbridge4 - xmove;
                     }
                 }
-                else if (xbridgefilter4 == 2)
+                else if (xbridgeslide4 == 2)
                 {
                     mlandmonster4 = 1;
                     if (xbridge4 >= 40f)
                     {
-                        xbridgefilter4 = 1;
+                        xbridgeslide4 = 1;
                     }
                     else
                     {
@@ -848,24 +848,24 @@ namespace Monster_Run
                     }
                 }
 
-                if (xbridgefilter5 == 1)
+                if (xbridgeslide5 == 1)
                 {
                     mlandmonster5 = 1;
                     if (xbridge5 <= -40f)
                     {
-                        xbridgefilter5 = 2;
+                        xbridgeslide5 = 2;
                     }
                     else
                     {
                         xbridge5 = xbridge5 - xmove;
                     }
                 }
-                else if (xbridgefilter5 == 2)
+                else if (xbridgeslide5 == 2)
                 {
                     mlandmonster5 = 1;
                     if (xbridge5 >= 40f)
                     {
-                        xbridgefilter5 = 1;
+                        xbridgeslide5 = 1;
                     }
                     else
                     {
@@ -873,24 +873,24 @@ namespace Monster_Run
                     }
                 }
 
-                if (xbridgefilter6 == 1)
+                if (xbridgeslide6 == 1)
                 {
                     mlandmonster6 = 1;
                     if (xbridge6 <= -40f)
                     {
-                        xbridgefilter6 = 2;
+                        xbridgeslide6 = 2;
                     }
                     else
                     {
                         xbridge6 = xbridge6 - xmove;
                     }
                 }
-                else if (xbridgefilter6 == 2)
+                else if (xbridgeslide6 == 2)
                 {
                     mlandmonster6 = 1;
                     if (xbridge6 >= 40f)
                     {
-                        xbridgefilter6 = 1;
+                        xbridgeslide6 = 1;
                     }
                     else
                     {
@@ -898,24 +898,24 @@ namespace Monster_Run
                     }
                 }
 
-                if (xbridgefilter7 == 1)
+                if (xbridgeslide7 == 1)
                 {
                     mlandmonster7 = 1;
                     if (xbridge7 <= -40f)
                     {
-                        xbridgefilter7 = 2;
+                        xbridgeslide7 = 2;
                     }
                     else
                     {
                         xbridge7 = xbridge7 - xmove;
                     }
                 }
-                else if (xbridgefilter7 == 2)
+                else if (xbridgeslide7 == 2)
                 {
                     mlandmonster7 = 1;
                     if (xbridge7 >= 40f)
                     {
-                        xbridgefilter7 = 1;
+                        xbridgeslide7 = 1;
                     }
                     else
                     {
@@ -938,9 +938,9 @@ namespace Monster_Run
         private void bridgestop()
         {
             tapstop = 0;
-            xbridgefilter2 = 0;
-            xbridgefilter3 = 0;
-            xbridgefilter4 = 0; xbridgefilter5 = 0; xbridgefilter6 = 0; xbridgefilter7 = 0;
+            xbridgeslide2 = 0;
+            xbridgeslide3 = 0;
+            xbridgeslide4 = 0; xbridgeslide5 = 0; xbridgeslide6 = 0; xbridgeslide7 = 0;
         }
 
 
@@ -1073,14 +1073,14 @@ namespace Monster_Run
                     if (modval == 1)
                     {
                         effect.World = transforms[mesh.ParentBone.Index] * Matrix.CreateTranslation(0f, 0, zbridge1);
-                        if (bridgeno1 == 1)
+                        if (litbridge1 == 1)
                         {effect.EmissiveColor = bcolor;}
                     }
                     if (modval == 3)
                     {
                         effect.World = transforms[mesh.ParentBone.Index] * Matrix.CreateTranslation(xbridge2, 0, zbridge2);
                         effect.EmissiveColor = bcolor;
-                        if (bridgeno2 == 1)
+                        if (litbridge2 == 1)
                         {
                             effect.EmissiveColor = new Vector3(0f, 0f, 2f);
                         }
@@ -1089,7 +1089,7 @@ namespace Monster_Run
                     {
                         effect.World = transforms[mesh.ParentBone.Index] * Matrix.CreateTranslation(xbridge3, 0, zbridge3);
                         effect.EmissiveColor = bcolor;
-                        if (bridgeno3 == 1)
+                        if (litbridge3 == 1)
                         {
                             effect.EmissiveColor = new Vector3(0f, 0f, 2f);
                         }
@@ -1098,7 +1098,7 @@ namespace Monster_Run
                     {
                         effect.World = transforms[mesh.ParentBone.Index] * Matrix.CreateTranslation(xbridge4, 0, zbridge4);
                         effect.EmissiveColor = bcolor;
-                        if (bridgeno4 == 1)
+                        if (litbridge4 == 1)
                         {
                             effect.EmissiveColor = new Vector3(0f, 0f, 2f);
                         }
@@ -1107,7 +1107,7 @@ namespace Monster_Run
                     {
                         effect.World = transforms[mesh.ParentBone.Index] * Matrix.CreateTranslation(xbridge5, 0, zbridge5);
                         effect.EmissiveColor = bcolor;
-                        if (bridgeno5 == 1)
+                        if (litbridge5 == 1)
                         {
                             effect.EmissiveColor = new Vector3(0f, 0f, 2f);
                         }
@@ -1116,7 +1116,7 @@ namespace Monster_Run
                     {
                         effect.World = transforms[mesh.ParentBone.Index] * Matrix.CreateTranslation(xbridge6,0, zbridge6);
                         effect.EmissiveColor = bcolor;
-                        if (bridgeno6 == 1)
+                        if (litbridge6 == 1)
                         {
                             effect.EmissiveColor = new Vector3(0f, 0f, 2f);
                         }
@@ -1125,7 +1125,7 @@ namespace Monster_Run
                     {
                         effect.World = transforms[mesh.ParentBone.Index] * Matrix.CreateTranslation(xbridge7, 0, zbridge7);
                         effect.EmissiveColor = bcolor;
-                        if (bridgeno7 == 1)
+                        if (litbridge7 == 1)
                         {
                             effect.EmissiveColor = new Vector3(0f, 0f, 2f);
                         }

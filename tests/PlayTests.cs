@@ -109,7 +109,7 @@ namespace MonsterRun.Tests
             var phone = Play();
             phone.Set("xmove", 1.05f);
 
-            phone.FramesUntil(() => phone.Get<int>("xbridgefilter2") == 2);
+            phone.FramesUntil(() => phone.Get<int>("xbridgeslide2") == 2);
             var turned = phone.Get<float>("xbridge2");
             phone.Frames(1);
 
