@@ -453,10 +453,10 @@ namespace Monster_Run
                         int wstrtagain = (GraphicsDevice.Viewport.Width) * 25 / 100;int hstrtagain = (GraphicsDevice.Viewport.Height) * 64 / 100;
                         int wcont = (GraphicsDevice.Viewport.Width) * 25 / 100;int hcont = (GraphicsDevice.Viewport.Height) * 76 / 100;
                         int whowtoplay = (GraphicsDevice.Viewport.Width) * 25 / 100;int hhowtoplay = (GraphicsDevice.Viewport.Height) * 86 / 100;
-                        int wistry = (GraphicsDevice.Viewport.Width) * 50 / 100;int histry = (GraphicsDevice.Viewport.Width) * 8 / 100;
-                        strtagain = new Rectangle(wstrtagain, hstrtagain, wistry, histry);
-                        highscore = new Rectangle(wcont, hcont, wistry, histry);
-                        howtoplay = new Rectangle(whowtoplay, hhowtoplay, wistry, histry);
+                        int wibutton = (GraphicsDevice.Viewport.Width) * 50 / 100;int hibutton = (GraphicsDevice.Viewport.Width) * 8 / 100;
+                        strtagain = new Rectangle(wstrtagain, hstrtagain, wibutton, hibutton);
+                        highscore = new Rectangle(wcont, hcont, wibutton, hibutton);
+                        howtoplay = new Rectangle(whowtoplay, hhowtoplay, wibutton, hibutton);
                         
 
                         if (strtagain.Intersects(Screen_MouseTouch1))
@@ -516,9 +516,9 @@ namespace Monster_Run
                         {
                             int wstart = (GraphicsDevice.Viewport.Width) * 18 / 100;int hstrtagain = (GraphicsDevice.Viewport.Height) * 83 / 100;
                             int hcontinue = (GraphicsDevice.Viewport.Height) * 67 / 100;
-                            int wistry = (GraphicsDevice.Viewport.Width) * 58 / 100;int histry = (GraphicsDevice.Viewport.Width) * 6 / 100;
-                            strtagain = new Rectangle(wstart, hstrtagain, wistry,histry);
-                            continue_game = new Rectangle(wstart, hcontinue, wistry, histry);
+                            int wibutton = (GraphicsDevice.Viewport.Width) * 58 / 100;int hibutton = (GraphicsDevice.Viewport.Width) * 6 / 100;
+                            strtagain = new Rectangle(wstart, hstrtagain, wibutton,hibutton);
+                            continue_game = new Rectangle(wstart, hcontinue, wibutton, hibutton);
                             Rectangle Screen_MouseTouch1 = new Rectangle((int)gest.Position.X - 5, (int)gest.Position.Y - 5, 10, 10);
                             if (strtagain.Intersects(Screen_MouseTouch1))
                             {
@@ -1155,15 +1155,15 @@ namespace Monster_Run
         }
 
 
-        private void font_draw(string tlabels,Vector2 fontpos,float scle,Color color)
+        private void font_draw(string text,Vector2 fontpos,float scale,Color color)
         {
             spriteBatch.Begin();
 
            
-            spriteBatch.DrawString(Font1, tlabels,
+            spriteBatch.DrawString(Font1, text,
                new Vector2(fontpos.X * w_scr, fontpos.Y * h_scr ),
                color, 0, new Vector2(0f, 0f),
-                scle * h_scr, SpriteEffects.None, 0.5f);
+                scale * h_scr, SpriteEffects.None, 0.5f);
             
             spriteBatch.End();
         }
@@ -1215,27 +1215,27 @@ namespace Monster_Run
                 XmlNodeList floor1 = doc.GetElementsByTagName("floor");
                 XmlNodeList score1 = doc.GetElementsByTagName("score");
 
-                for (int xd = 0; xd < 20;xd ++ )
+                for (int i = 0; i < 20;i ++ )
                 {
-                    message_rank = message_rank + rank1[xd].InnerXml;
+                    message_rank = message_rank + rank1[i].InnerXml;
                     message_rank = message_rank + "\n";
                 }
 
-                for (int xd = 0; xd < 20; xd++)
+                for (int i = 0; i < 20; i++)
                 {
-                    message_name = message_name + name1[xd].InnerXml;
+                    message_name = message_name + name1[i].InnerXml;
                     message_name = message_name + "\n";
                 }
 
-                for (int xd = 0; xd < 20; xd++)
+                for (int i = 0; i < 20; i++)
                 {
-                    message_floor = message_floor + floor1[xd].InnerXml;
+                    message_floor = message_floor + floor1[i].InnerXml;
                     message_floor = message_floor + "\n";
                 }
 
-                for (int xd = 0; xd < 20; xd++)
+                for (int i = 0; i < 20; i++)
                 {
-                    message_score = message_score + score1[xd].InnerXml;
+                    message_score = message_score + score1[i].InnerXml;
                     message_score = message_score + "\n";
                 }
 
@@ -1634,7 +1634,7 @@ namespace Monster_Run
                 }
                 if (show_gameover == 1)
                 {
-                    string sxd1 = "   Score: " + score, sxd2 = "   Travelled Bridges: " + floor;
+                    string scoretext = "   Score: " + score, bridgestext = "   Travelled Bridges: " + floor;
 
                     spriteBatch.Begin();
 
@@ -1646,10 +1646,10 @@ namespace Monster_Run
                     font_draw(
                         " Game Over!!!", new Vector2(100f, 180f), 2f, Color.Red);
                     font_draw(
-                        sxd2, new Vector2(100f, 300), 1f, Color.White);
+                        bridgestext, new Vector2(100f, 300), 1f, Color.White);
 
                     font_draw(
-                        sxd1, new Vector2(100f, 350), 1f, Color.White);
+                        scoretext, new Vector2(100f, 350), 1f, Color.White);
 
                     
                         if (continuegame == 0)
