@@ -73,7 +73,7 @@ namespace Monster_Run
         Vector3 bcolor = new Vector3(0f, 0.3f, 0f);
         int bridgecolorno = 1;
 
-        int lastbridgeno = 1, lives = 3;         
+        int combo = 1, lives = 3;         
         private void strt(string _score,string _floor,float _zmove,float _xmove)
         {
             score = _score;
@@ -91,7 +91,7 @@ namespace Monster_Run
             message_floor = "";
             message_score = "";
 
-            lastbridgeno = 1;
+            combo = 1;
             landmonster2 = 0; landmonster3 = 0; landmonster4 = 0; landmonster5 = 0; landmonster6 = 0; landmonster7 = 0;
             mlandmonster2 = 0; mlandmonster3 = 0; mlandmonster4 = 0; mlandmonster5 = 0; mlandmonster6 = 0; mlandmonster7 = 0;
             showwords = 0; showwordsno = 1;
@@ -289,7 +289,7 @@ namespace Monster_Run
            
             if (lastbridge == ltbridge)
             {
-                lastbridgeno = lastbridgeno + 1;
+                combo = combo + 1;
                 if(_bridgeno==1)
                 {
                     litbridge1 = 1;
@@ -321,7 +321,7 @@ namespace Monster_Run
                 showwordsno = 1;
                 showwords = 1;
                 lastbridge = ltbridge;
-                iscore = iscore + lastbridgeno;score = iscore.ToString();
+                iscore = iscore + combo;score = iscore.ToString();
                 ifloor = ifloor + 1;floor = ifloor.ToString();
                
                 
@@ -334,7 +334,7 @@ namespace Monster_Run
                 litbridge1 = 0; litbridge2 = 0; litbridge3 = 0; litbridge4 = 0; 
                 litbridge5 = 0; litbridge6 = 0; litbridge7 = 0;
                 lastbridge = ltbridge;iscore = iscore + 1;score = iscore.ToString();
-                ifloor = ifloor + 1;floor = ifloor.ToString();lastbridgeno = 1;
+                ifloor = ifloor + 1;floor = ifloor.ToString();combo = 1;
             }
             
            
@@ -1461,7 +1461,7 @@ namespace Monster_Run
                 {
 
                     font_draw( " Perfect!", new Vector2(250f, 550) , 1.5f, Color.Red);
-                    font_draw("x " + lastbridgeno, new Vector2(300f, 475) , 2f, Color.Red);
+                    font_draw("x " + combo, new Vector2(300f, 475) , 2f, Color.Red);
                    
                     
                     if (showwordsno == 200)
